@@ -1,0 +1,10 @@
+namespace DroppingOddsMonitor
+{
+    partial class Installer1
+    {
+        /// <summary>
+        /// Required designer variable.
+        /// </summary>
+        private System.ComponentModel.IContainer components = null;
+    }
+}
