@@ -11,7 +11,7 @@ namespace DroppingOddsMonitor
     /// Holds every known drop in workingList and the filtered subset bound to the grid. Hidden and
     /// pinned items are tracked by uniqueIDInWorkingTable.
     /// </summary>
-    public class DropItemDataBase
+    public partial class DropItemDataBase
     {
         public List<DropItem> workingList;
         public List<int> hiddenItems;

@@ -99,6 +99,16 @@ namespace DroppingOddsMonitor
             this.btnDemoMode.UseVisualStyleBackColor = true;
             this.btnDemoMode.Click += new System.EventHandler(this.btnDemoMode_Click);
             // 
+            // button1_LicenseOK
+            // 
+            this.button1_LicenseOK.Location = new System.Drawing.Point(25, 215);
+            this.button1_LicenseOK.Name = "button1_LicenseOK";
+            this.button1_LicenseOK.Size = new System.Drawing.Size(75, 23);
+            this.button1_LicenseOK.TabIndex = 10;
+            this.button1_LicenseOK.Text = "OK";
+            this.button1_LicenseOK.UseVisualStyleBackColor = true;
+            this.button1_LicenseOK.Click += new System.EventHandler(this.button1Exit_Click);
+            // 
             // errorProvider3
             // 
             this.errorProvider3.ContainerControl = this;
