@@ -134,6 +134,7 @@ namespace DroppingOddsMonitor
         private void ReloadDisplayList()
         {
             dropItemDataBase.ReloadDisplayListFromWorkingList(toolStripTextBoxSearch.Text);
+            DrawChart(SelectedDrop());
         }
 
         private void PlaySound(bool enabled, bool condition, string file)
@@ -218,15 +219,21 @@ namespace DroppingOddsMonitor
                 new SurebetCalc(dataGridView1[e.ColumnIndex, e.RowIndex].FormattedValue.ToString(), drop.is3Way, "1X2"[side]).Show();
         }
 
-        private void dataGridView1_CellToolTipTextNeeded(object sender, DataGridViewCellToolTipTextNeededEventArgs e)
+        /// <summary>
+        /// On an odds cell, the tool tip lists the drop's history for that side, newest first.
+        /// </summary>
+        private void dataGridView1_CellMouseEnter(object sender, DataGridViewCellEventArgs e)
         {
             DropItem drop = DropAt(e.RowIndex);
             int side = OddsSide(e.ColumnIndex);
-            if (drop == null || side < 0)
-                return;
-            List<DropIemHistoryEntry> history = new List<DropIemHistoryEntry>(drop.dropIemHistory);
-            history.Sort(new DropItem.HistoricalOddEntryTimeComparer());
-            e.ToolTipText = string.Join("\n", history.Select(entry => entry.createToolTipEntry(side)));
+            string text = "";
+            if (drop != null && side >= 0)
+            {
+                List<DropIemHistoryEntry> history = new List<DropIemHistoryEntry>(drop.dropIemHistory);
+                history.Sort(new DropItem.HistoricalOddEntryTimeComparer());
+                text = string.Join("\n", history.Select(entry => entry.createToolTipEntry(side)));
+            }
+            toolTip1.SetToolTip(dataGridView1, text);
         }
 
         private void dataGridView1_CellMouseDown(object sender, DataGridViewCellMouseEventArgs e)
