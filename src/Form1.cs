@@ -151,9 +151,18 @@ namespace DroppingOddsMonitor
             PlaySound(Settings.Default.PlayContraSound, dropItemDataBase.isNeedToContraBet(), "contra.wav");
             string baloon = dropItemDataBase.getBaloonString();
             if (baloon.Length > 0)
-                notifyIcon1.ShowBalloonTip(10000, "Dropping odds", baloon, ToolTipIcon.Info);
+                ShowBalloon("Dropping odds", baloon, ToolTipIcon.Info);
             if (Settings.Default.BALOON4CONTRA && dropItemDataBase.isNeedToContraBet())
-                notifyIcon1.ShowBalloonTip(10000, "Contra bet", "A pinned drop has fallen below " + Settings.Default.CONTRA_PERCENT + "%", ToolTipIcon.Warning);
+                ShowBalloon("Contra bet", "A pinned drop has fallen below " + Settings.Default.CONTRA_PERCENT + "%", ToolTipIcon.Warning);
+        }
+
+        private void ShowBalloon(string title, string text, ToolTipIcon icon)
+        {
+            // Set through the properties: Mono's ShowBalloonTip(timeout, title, text, icon) leaves them empty.
+            notifyIcon1.BalloonTipTitle = title;
+            notifyIcon1.BalloonTipText = text;
+            notifyIcon1.BalloonTipIcon = icon;
+            notifyIcon1.ShowBalloonTip(10000);
         }
 
         private void timer1_Tick(object sender, EventArgs e)
@@ -321,13 +330,16 @@ namespace DroppingOddsMonitor
         private void Form1_Resize(object sender, EventArgs e)
         {
             if (Settings.Default.MinimizeToTrayOnly && WindowState == FormWindowState.Minimized)
+            {
                 Hide();
+                // Restored while hidden, so that Show brings it back as it was.
+                WindowState = FormWindowState.Normal;
+            }
         }
 
         private void notifyIcon1_DoubleClick(object sender, EventArgs e)
         {
             Show();
-            WindowState = FormWindowState.Normal;
         }
 
         private void Form1_FormClosing(object sender, FormClosingEventArgs e)

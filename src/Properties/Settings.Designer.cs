@@ -64,7 +64,7 @@ namespace DroppingOddsMonitor.Properties {
         }
 
         [global::System.Configuration.UserScopedSettingAttribute()]
-        [global::System.Configuration.DefaultSettingValueAttribute("2")]
+        [global::System.Configuration.DefaultSettingValueAttribute("7")]
         public double CONTRA_PERCENT {
             get {
                 return ((double)(this["CONTRA_PERCENT"]));
