@@ -90,10 +90,15 @@ namespace DroppingOddsMonitor.Tests
         }
 
         [Fact]
-        public void Alerts_NewIterationRaisesTheBalloonOfDropsPastTheThreshold()
+        public void Alerts_NewIterationPlaysTheAlertAndRaisesTheBalloonOfDropsPastTheThreshold()
         {
+            Settings.Default.PlaySound1 = true;
+            // No "sound samples" folder here, so the sound attempt shows its error box.
+            Consts.AppStartupPath = appData;
+
             Form1 form1 = OpenWithDrops();
 
+            Assert.Contains(dialogsSeen, dialog => dialog.Text == "Error! ");
             Assert.Equal("Dropping odds", form1.notifyIcon1.BalloonTipTitle);
             Assert.Equal("\n11.4% Roma - Lazio (Soccer)", form1.notifyIcon1.BalloonTipText);
         }

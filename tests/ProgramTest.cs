@@ -37,6 +37,8 @@ namespace DroppingOddsMonitor.Tests
             Settings.Default.Reset();
             Settings.Default.Login = "demo";
             Settings.Default.Password = "demo";
+            // Playing a sound with no sound card takes seconds under Mono; the alert test turns it on.
+            Settings.Default.PlaySound1 = false;
             GlobalData.userSettgs = new UserSettings();
         }
 
