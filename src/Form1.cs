@@ -18,6 +18,9 @@ namespace DroppingOddsMonitor
     {
         internal DropItemDataBase dropItemDataBase = new DropItemDataBase();
         internal StatusObject status;
+        // The hidden and pinned id lists, under Consts.AppData.
+        const string hiddenItemsFile = "hiddenItems.xml";
+        const string constantDisplayFile = "constantDisplayList.xml";
 
         // Grid columns: the DropItem property shown and its header.
         static readonly string[,] columns = {
@@ -47,8 +50,8 @@ namespace DroppingOddsMonitor
             if (GlobalData.isSettingRestoreFromXmlGlobalDataNeeded())
                 GlobalData.ReadSettingsFromXML();
             GlobalData.SaveSettingsToXML();
-            dropItemDataBase.hiddenItems = DropItemDataBase.ReadFromXML<List<int>>(Consts.AppData + "hiddenItems.xml") ?? new List<int>();
-            dropItemDataBase.constantDisplayList = DropItemDataBase.ReadFromXML<List<int>>(Consts.AppData + "constantDisplayList.xml") ?? new List<int>();
+            dropItemDataBase.hiddenItems = DropItemDataBase.ReadFromXML<List<int>>(Consts.AppData + hiddenItemsFile) ?? new List<int>();
+            dropItemDataBase.constantDisplayList = DropItemDataBase.ReadFromXML<List<int>>(Consts.AppData + constantDisplayFile) ?? new List<int>();
             SignIn();
             timer1.Interval = Settings.Default.Options_SyncTime * 1000;
             timer1.Start();
@@ -344,8 +347,8 @@ namespace DroppingOddsMonitor
 
         private void Form1_FormClosing(object sender, FormClosingEventArgs e)
         {
-            dropItemDataBase.SaveToXML(dropItemDataBase.hiddenItems, Consts.AppData + "hiddenItems.xml");
-            dropItemDataBase.SaveToXML(dropItemDataBase.constantDisplayList, Consts.AppData + "constantDisplayList.xml");
+            dropItemDataBase.SaveToXML(dropItemDataBase.hiddenItems, Consts.AppData + hiddenItemsFile);
+            dropItemDataBase.SaveToXML(dropItemDataBase.constantDisplayList, Consts.AppData + constantDisplayFile);
             helper.SaveSettingsAndGlobalData();
         }
     }

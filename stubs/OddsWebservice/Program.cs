@@ -136,12 +136,13 @@ namespace OddsWebservice
                         continue;
                     // {home, draw, visiting}: the columns 1, X and 2.
                     double[] odds = { Odd(p.moneyline.moneyline_home), Odd(p.moneyline.moneyline_draw), Odd(p.moneyline.moneyline_visiting) };
+                    string key = ev.gamenumber + "/" + p.period_number;
                     Line line;
-                    if (!lines.TryGetValue(ev.gamenumber + "/" + p.period_number, out line))
+                    if (!lines.TryGetValue(key, out line))
                     {
                         line = new Line { id = lines.Count, firstOdds = odds, lastOdds = odds };
                         line.history.Add(new DropIemHistoryEntry(LogTool.getTimeStamp(), odds) { timeStamp = now, isStartOdd = true });
-                        lines.Add(ev.gamenumber + "/" + p.period_number, line);
+                        lines.Add(key, line);
                     }
                     else if (!odds.SequenceEqual(line.lastOdds))
                     {
