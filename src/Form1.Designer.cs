@@ -33,7 +33,7 @@ namespace DroppingOddsMonitor
             this.menuStrip1 = new System.Windows.Forms.MenuStrip();
             this.optionsToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.licenseToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
-            this.toolStripTextBoxSearch = new System.Windows.Forms.ToolStripTextBox();
+            this.textBoxSearch = new System.Windows.Forms.TextBox();
             this.dataGridView1 = new System.Windows.Forms.DataGridView();
             this.contextMenuStrip1 = new System.Windows.Forms.ContextMenuStrip(this.components);
             this.hideToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
@@ -54,8 +54,7 @@ namespace DroppingOddsMonitor
             // 
             this.menuStrip1.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
             this.optionsToolStripMenuItem,
-            this.licenseToolStripMenuItem,
-            this.toolStripTextBoxSearch});
+            this.licenseToolStripMenuItem});
             this.menuStrip1.Location = new System.Drawing.Point(0, 0);
             this.menuStrip1.Name = "menuStrip1";
             this.menuStrip1.Size = new System.Drawing.Size(984, 27);
@@ -75,12 +74,15 @@ namespace DroppingOddsMonitor
             this.licenseToolStripMenuItem.Text = "License";
             this.licenseToolStripMenuItem.Click += new System.EventHandler(this.licenseToolStripMenuItem_Click);
             // 
-            // toolStripTextBoxSearch
+            // textBoxSearch
             // 
-            this.toolStripTextBoxSearch.Name = "toolStripTextBoxSearch";
-            this.toolStripTextBoxSearch.Size = new System.Drawing.Size(200, 23);
-            this.toolStripTextBoxSearch.ToolTipText = "Search";
-            this.toolStripTextBoxSearch.TextChanged += new System.EventHandler(this.toolStripTextBoxSearch_TextChanged);
+            this.textBoxSearch.Dock = System.Windows.Forms.DockStyle.Top;
+            this.textBoxSearch.Location = new System.Drawing.Point(0, 27);
+            this.textBoxSearch.Name = "textBoxSearch";
+            this.textBoxSearch.Size = new System.Drawing.Size(984, 20);
+            this.textBoxSearch.TabIndex = 4;
+            this.toolTip1.SetToolTip(this.textBoxSearch, "Search");
+            this.textBoxSearch.TextChanged += new System.EventHandler(this.textBoxSearch_TextChanged);
             // 
             // dataGridView1
             // 
@@ -90,13 +92,13 @@ namespace DroppingOddsMonitor
             this.dataGridView1.AutoSizeColumnsMode = System.Windows.Forms.DataGridViewAutoSizeColumnsMode.Fill;
             this.dataGridView1.ContextMenuStrip = this.contextMenuStrip1;
             this.dataGridView1.Dock = System.Windows.Forms.DockStyle.Fill;
-            this.dataGridView1.Location = new System.Drawing.Point(0, 27);
+            this.dataGridView1.Location = new System.Drawing.Point(0, 47);
             this.dataGridView1.MultiSelect = false;
             this.dataGridView1.Name = "dataGridView1";
             this.dataGridView1.RowHeadersVisible = false;
             this.dataGridView1.SelectionMode = System.Windows.Forms.DataGridViewSelectionMode.FullRowSelect;
             this.dataGridView1.ShowCellToolTips = false;
-            this.dataGridView1.Size = new System.Drawing.Size(984, 392);
+            this.dataGridView1.Size = new System.Drawing.Size(984, 372);
             this.dataGridView1.TabIndex = 1;
             this.dataGridView1.CellContentClick += new System.Windows.Forms.DataGridViewCellEventHandler(this.dataGridView1_CellContentClick);
             this.dataGridView1.CellDoubleClick += new System.Windows.Forms.DataGridViewCellEventHandler(this.dataGridView1_CellDoubleClick);
@@ -173,6 +175,7 @@ namespace DroppingOddsMonitor
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
             this.ClientSize = new System.Drawing.Size(984, 661);
             this.Controls.Add(this.dataGridView1);
+            this.Controls.Add(this.textBoxSearch);
             this.Controls.Add(this.zedGraphControl1);
             this.Controls.Add(this.statusStrip1);
             this.Controls.Add(this.menuStrip1);
@@ -199,7 +202,7 @@ namespace DroppingOddsMonitor
         internal System.Windows.Forms.MenuStrip menuStrip1;
         internal System.Windows.Forms.ToolStripMenuItem optionsToolStripMenuItem;
         internal System.Windows.Forms.ToolStripMenuItem licenseToolStripMenuItem;
-        internal System.Windows.Forms.ToolStripTextBox toolStripTextBoxSearch;
+        internal System.Windows.Forms.TextBox textBoxSearch;
         internal System.Windows.Forms.DataGridView dataGridView1;
         internal System.Windows.Forms.ContextMenuStrip contextMenuStrip1;
         internal System.Windows.Forms.ToolStripMenuItem hideToolStripMenuItem;

@@ -33,6 +33,11 @@ namespace DroppingOddsMonitor
             { "Age", new DropItem.AgeComparer() }, { "Percent", new DropItem.PercentComparer() },
             { "EventDate", new DropItem.EventStartTimeComparer() }, { "SportAndLigue", new DropItem.SportAndLigueComparer() },
             { "Teams", new DropItem.TeamsComparer() }, { "EventAndPeriodDescription", new DropItem.BetTypeComparer() } };
+        // The column of the last header click: each new working list is sorted by it too.
+        string sortColumn;
+        // Set while the tray icon brings the window back: Mono's Show() minimises a window that
+        // was hidden from the minimised state again, which must not hide it once more.
+        bool restoringFromTray;
 
         public Form1()
         {
@@ -130,13 +135,21 @@ namespace DroppingOddsMonitor
             dropItemDataBase.prevIteration = dropItemDataBase.currIteration;
             dropItemDataBase.currIteration = response.iteration;
             dropItemDataBase.SetConstatntDisplayList();
+            SortWorkingList();
             ReloadDisplayList();
             PlayAlerts();
         }
 
+        /// <summary>
+        /// Rebuilds the grid's list; the selected drop stays selected while it is still listed.
+        /// </summary>
         private void ReloadDisplayList()
         {
-            dropItemDataBase.ReloadDisplayListFromWorkingList(toolStripTextBoxSearch.Text);
+            DropItem selected = SelectedDrop();
+            dropItemDataBase.ReloadDisplayListFromWorkingList(textBoxSearch.Text);
+            int row = selected == null ? -1 : dropItemDataBase.displayedBindingList.ToList().FindIndex(drop => drop.UniqueIDInWorkingTable == selected.UniqueIDInWorkingTable);
+            if (row >= 0)
+                dataGridView1.CurrentCell = dataGridView1[0, row];
             DrawChart(SelectedDrop());
         }
 
@@ -173,7 +186,7 @@ namespace DroppingOddsMonitor
             GetDrops();
         }
 
-        private void toolStripTextBoxSearch_TextChanged(object sender, EventArgs e)
+        private void textBoxSearch_TextChanged(object sender, EventArgs e)
         {
             ReloadDisplayList();
         }
@@ -207,10 +220,18 @@ namespace DroppingOddsMonitor
             string column = dataGridView1.Columns[e.ColumnIndex].DataPropertyName;
             if (!comparers.ContainsKey(column))
                 return;
-            if (column == "EventDate")
-                dropItemDataBase.SetLocalTimeForEachDrop();
-            dropItemDataBase.workingList.Sort(comparers[column]);
+            sortColumn = column;
+            SortWorkingList();
             ReloadDisplayList();
+        }
+
+        private void SortWorkingList()
+        {
+            if (sortColumn == null)
+                return;
+            if (sortColumn == "EventDate")
+                dropItemDataBase.SetLocalTimeForEachDrop();
+            dropItemDataBase.workingList.Sort(comparers[sortColumn]);
         }
 
         private void dataGridView1_CellContentClick(object sender, DataGridViewCellEventArgs e)
@@ -332,17 +353,17 @@ namespace DroppingOddsMonitor
 
         private void Form1_Resize(object sender, EventArgs e)
         {
-            if (Settings.Default.MinimizeToTrayOnly && WindowState == FormWindowState.Minimized)
-            {
+            if (Settings.Default.MinimizeToTrayOnly && WindowState == FormWindowState.Minimized && !restoringFromTray)
                 Hide();
-                // Restored while hidden, so that Show brings it back as it was.
-                WindowState = FormWindowState.Normal;
-            }
         }
 
         private void notifyIcon1_DoubleClick(object sender, EventArgs e)
         {
+            restoringFromTray = true;
             Show();
+            WindowState = FormWindowState.Normal;
+            restoringFromTray = false;
+            Activate();
         }
 
         private void Form1_FormClosing(object sender, FormClosingEventArgs e)

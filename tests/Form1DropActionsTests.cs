@@ -54,9 +54,11 @@ namespace DroppingOddsMonitor.Tests
         }
 
         [Fact]
-        public void Chart_DrawsTheSelectedDropsHistoryWithUnchangedOddsMissing()
+        public void Chart_DrawsTheSelectedDropsHistoryWithUnchangedOddsMissingAndKeepsItAcrossIterations()
         {
-            Form1 form1 = OpenWithDrops();
+            string feed = StartService();
+            Form1 form1 = OpenForm1();
+            DropOdds(form1, feed);
 
             form1.dataGridView1.CurrentCell = form1.dataGridView1[0, 0];
             Pump();
@@ -71,6 +73,13 @@ namespace DroppingOddsMonitor.Tests
             form1.dataGridView1.CurrentCell = form1.dataGridView1[0, 1];
             Pump();
             Assert.Equal(new[] { "1", "2" }, pane.CurveList.Select(curve => curve.Label.Text));
+
+            // The next iteration keeps that drop selected and its chart on screen, with the new odd.
+            WriteFeed(feed, new[] { 1.95, 3.30, 3.40 }, new[] { 1.35, 2.50 });
+            Raise(form1.timer1, "OnTick", EventArgs.Empty);
+            Assert.Equal("Rossi - Bianchi     ", form1.DropAt(form1.dataGridView1.CurrentRow.Index).Teams);
+            Assert.Equal(new[] { "1", "2" }, pane.CurveList.Select(curve => curve.Label.Text));
+            Assert.Equal(new[] { 1.55, 1.40, 1.35 }, Enumerable.Range(0, 3).Select(i => pane.CurveList[0].Points[i].Y));
         }
 
         [Fact]

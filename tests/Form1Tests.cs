@@ -75,7 +75,7 @@ namespace DroppingOddsMonitor.Tests
         }
 
         [Fact]
-        public void Grid_HeaderClickSortsSearchFiltersCheckBoxPinsAndHideHides()
+        public void Grid_HeaderClickSortsAcrossIterationsSearchFiltersCheckBoxPinsAndHideHides()
         {
             string feed = StartService();
             Form1 form1 = OpenForm1();
@@ -85,10 +85,14 @@ namespace DroppingOddsMonitor.Tests
 
             Raise(grid, "OnColumnHeaderMouseClick", new DataGridViewCellMouseEventArgs(grid.Columns["EventDate"].Index, -1, 0, 0, new MouseEventArgs(MouseButtons.Left, 1, 0, 0, 0)));
             Assert.Equal("Rossi - Bianchi,Roma - Lazio", teams());
+            // The order holds for the next iteration's list too.
+            WriteFeed(feed, new[] { 1.90, 3.30, 3.40 }, new[] { 1.35, 2.50 });
+            Raise(form1.timer1, "OnTick", EventArgs.Empty);
+            Assert.Equal("Rossi - Bianchi,Roma - Lazio", teams());
 
-            form1.toolStripTextBoxSearch.Text = "lazio";
+            form1.textBoxSearch.Text = "lazio";
             Assert.Equal("Roma - Lazio", teams());
-            form1.toolStripTextBoxSearch.Text = "";
+            form1.textBoxSearch.Text = "";
 
             Raise(grid, "OnCellContentClick", new DataGridViewCellEventArgs(grid.Columns["ConstantDisplay"].Index, 1));
             Assert.True(form1.dropItemDataBase.IsDropSelectedAsConstant(form1.DropAt(1).uniqueIDInWorkingTable));
