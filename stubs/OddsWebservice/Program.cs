@@ -119,6 +119,33 @@ namespace OddsWebservice
             return first.ToString("0.00", CultureInfo.InvariantCulture) + ">" + current.ToString("0.00", CultureInfo.InvariantCulture);
         }
 
+        /// <summary>
+        /// Whether the user's markets and odds range take a moneyline of this sport whose fallen
+        /// side now stands at odd. The hour filter and the grouping of similar lines are left to
+        /// the real service.
+        /// </summary>
+        static bool Wanted(UserSettings settings, string sport, double odd)
+        {
+            bool market;
+            switch (sport)
+            {
+                case "Soccer": market = settings.prop_Market_Soccer; break;
+                case "Tennis": market = settings.prop_Market_tenis; break;
+                case "Baseball": market = settings.prop_Market_Baseball; break;
+                case "Football": market = settings.prop_Market_Football; break;
+                case "Hockey": market = settings.prop_Market_Hockey; break;
+                case "Basketball": market = settings.prop_Market_Basket; break;
+                case "Volleyball": market = settings.prop_Market_Volleyball; break;
+                case "Table Tennis": market = settings.prop_Market_PingPong; break;
+                case "E Sports": market = settings.prop_Market_Esport; break;
+                case "MMA":
+                case "Boxing": market = settings.prop_Market_Fights; break;
+                default: market = settings.prop_Market_Other; break;
+            }
+            return market && settings.prop_Market_NormalGames && (!settings.prop_Filter_OddsRangeCheckbox
+                || odd >= settings.prop_Filter_OddsRangeFromValue && odd <= settings.prop_Filter_OddsRangeToValue);
+        }
+
         ResponseDataObject GetDrops(UserSettings settings)
         {
             pinnacle_line_feed feed = new pinnacle_line_feed();
@@ -150,12 +177,14 @@ namespace OddsWebservice
                         double[] changed = odds.Select((odd, side) => odd == line.lastOdds[side] ? DropIemHistoryEntry.noChangeValue : odd).ToArray();
                         line.history.Insert(0, new DropIemHistoryEntry(LogTool.getTimeStamp(), changed) { timeStamp = now });
                     }
-                    double percent = Enumerable.Range(0, 3).Where(side => line.firstOdds[side] > 0 && odds[side] > 0)
-                        .Select(side => (line.firstOdds[side] - odds[side]) / line.firstOdds[side] * 100).DefaultIfEmpty(0).Max();
+                    // The side that fell the most gives the percent; the odds range looks at its new odd.
+                    int fallen = Enumerable.Range(0, 3).Where(side => line.firstOdds[side] > 0 && odds[side] > 0)
+                        .OrderByDescending(side => (line.firstOdds[side] - odds[side]) / line.firstOdds[side]).DefaultIfEmpty(-1).First();
+                    double percent = fallen < 0 ? 0 : (line.firstOdds[fallen] - odds[fallen]) / line.firstOdds[fallen] * 100;
                     string trend = percent > line.lastPercent ? "+" : percent < line.lastPercent ? "-" : "";
                     line.lastOdds = odds;
                     line.lastPercent = percent;
-                    if (percent < settings.prop_MINIMUM_DROPP_PERCENT)
+                    if (fallen < 0 || percent < settings.prop_MINIMUM_DROPP_PERCENT || !Wanted(settings, ev.sporttype, odds[fallen]))
                         continue;
                     if (line.firstSent == null)
                     {
