@@ -178,9 +178,10 @@ namespace OddsWebservice
                         line.history.Insert(0, new DropIemHistoryEntry(LogTool.getTimeStamp(), changed) { timeStamp = now });
                     }
                     // The side that fell the most gives the percent; the odds range looks at its new odd.
+                    Func<int, double> fall = side => (line.firstOdds[side] - odds[side]) / line.firstOdds[side] * 100;
                     int fallen = Enumerable.Range(0, 3).Where(side => line.firstOdds[side] > 0 && odds[side] > 0)
-                        .OrderByDescending(side => (line.firstOdds[side] - odds[side]) / line.firstOdds[side]).DefaultIfEmpty(-1).First();
-                    double percent = fallen < 0 ? 0 : (line.firstOdds[fallen] - odds[fallen]) / line.firstOdds[fallen] * 100;
+                        .OrderByDescending(fall).DefaultIfEmpty(-1).First();
+                    double percent = fallen < 0 ? 0 : fall(fallen);
                     string trend = percent > line.lastPercent ? "+" : percent < line.lastPercent ? "-" : "";
                     line.lastOdds = odds;
                     line.lastPercent = percent;
