@@ -40,9 +40,8 @@ namespace DroppingOddsMonitor
         }
 
         /// <summary>
-        /// Only the text fields, percent, trend, constantDisplay and the history list are stored;
-        /// dateTimeUTC, lifeMinutes, the odds strings and the ID stay at their defaults until set
-        /// elsewhere.
+        /// The odds strings and is3Way come from the odds vectors (home, draw, visiting);
+        /// lifeMinutes and the ID stay at their defaults until set elsewhere.
         /// </summary>
         public DropItem(
                         int remainedLifePeriods
@@ -71,6 +70,11 @@ namespace DroppingOddsMonitor
             this.constantDisplay = constantDisplay;
             // The caller's list is kept by reference, so later changes by the caller show up here.
             this.dropIemHistory = dropIemHistory;
+            this.dateTimeUTC = event_datetimeGMT;
+            this.Odds1Change = prevOddsVector[0].ToString("0.00") + ">" + currOddsVector[0].ToString("0.00");
+            this.OddsXChange = prevOddsVector[1].ToString("0.00") + ">" + currOddsVector[1].ToString("0.00");
+            this.Odds2Change = prevOddsVector[2].ToString("0.00") + ">" + currOddsVector[2].ToString("0.00");
+            this.is3Way = currOddsVector[1] > 0;
         }
 
         public string Teams

@@ -62,6 +62,12 @@ namespace DroppingOddsMonitor
             this.trend = trend;
             this.constantDisplay = constantDisplay;
             this.dropIemHistory = dropIemHistory;
+            this.dateTimeUTC = event_datetimeGMT;
+            // The vectors run home, draw, visiting; a two-way market has no draw price.
+            this.Odds1Change = prevOddsVector[0].ToString("0.00") + ">" + currOddsVector[0].ToString("0.00");
+            this.OddsXChange = prevOddsVector[1].ToString("0.00") + ">" + currOddsVector[1].ToString("0.00");
+            this.Odds2Change = prevOddsVector[2].ToString("0.00") + ">" + currOddsVector[2].ToString("0.00");
+            this.is3Way = currOddsVector[1] > 0;
 
         }
 

@@ -114,11 +114,6 @@ namespace OddsWebservice
             return double.TryParse(value, NumberStyles.Float, CultureInfo.InvariantCulture, out odd) ? odd : DropIemHistoryEntry.noChangeValue;
         }
 
-        static string Change(double first, double current)
-        {
-            return first.ToString("0.00", CultureInfo.InvariantCulture) + ">" + current.ToString("0.00", CultureInfo.InvariantCulture);
-        }
-
         /// <summary>
         /// Whether the user's markets and odds range take a moneyline of this sport whose fallen
         /// side now stands at odd. The hour filter and the grouping of similar lines are left to
@@ -196,12 +191,7 @@ namespace OddsWebservice
                     DropItem drop = new DropItem(settings.prop_DROP_LIFE_LENGHT_IN_PERIODS, eventTime, ev.sporttype, ev.league,
                         ev.participants[0].participant_name + " - " + ev.participants[1].participant_name, p.display_period_description,
                         percent, trend, false, line.id, line.firstOdds, odds, false, false, line.history);
-                    drop.Odds1Change = Change(line.firstOdds[0], odds[0]);
-                    drop.OddsXChange = Change(line.firstOdds[1], odds[1]);
-                    drop.Odds2Change = Change(line.firstOdds[2], odds[2]);
-                    drop.is3Way = odds[1] > 0;
                     drop.uniqueIDInWorkingTable = line.id;
-                    drop.dateTimeUTC = eventTime;
                     drop.lifeMinutes = (int)(now - line.firstSent.Value).TotalMinutes;
                     drop.iteration = iteration;
                     drops.Add(drop);
