@@ -102,7 +102,7 @@ namespace DroppingOddsMonitor
         {
             for (int i = 0; i < displayedBindingList.Count; i++)
             {
-                if (displayedBindingList[i].ConstantDisplay && displayedBindingList[i].Trend.Equals('⇩') && displayedBindingList[i].percent < Properties.Settings.Default.CONTRA_PERCENT)
+                if (displayedBindingList[i].ConstantDisplay && displayedBindingList[i].trend != null && displayedBindingList[i].Trend.Equals('⇩') && displayedBindingList[i].percent < Properties.Settings.Default.CONTRA_PERCENT)
                     return true;
 
             }

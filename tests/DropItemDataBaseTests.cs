@@ -83,6 +83,8 @@ namespace DroppingOddsMonitor.Tests
             Settings.Default.CONTRA_PERCENT = 7;
             Add(0, "NBA", 6, "-");
             Add(1, "NBA", 8, "-").constantDisplay = true;
+            // A new pinned drop may come without a trend.
+            Add(2, "NBA", 6, null).constantDisplay = true;
             dataBase.ReloadDisplayListFromWorkingList("");
             Assert.False(dataBase.isNeedToContraBet());
 
