@@ -134,6 +134,13 @@ namespace DroppingOddsMonitor
             }
             else
             {
+                // A stake box the user edited since the last calculation is the base: the stakes
+                // that calculation wrote in the other boxes are cleared.
+                if (textBoxStake1.Modified || textBoxStake2.Modified || textBoxStakeX.Modified)
+                    foreach (TextBox stakeBox in new[] { textBoxStake1, textBoxStake2, textBoxStakeX })
+                        if (!stakeBox.Modified)
+                            stakeBox.Text = "";
+
                 // Short-circuiting means the first valid box in the order 1, 2, X is the base. The
                 // later boxes are not read and stay 0.
                 if (!tryToParseDoubleValue(textBoxStake1, ref stake1, false)
@@ -218,6 +225,8 @@ namespace DroppingOddsMonitor
 
             textBoxStake1.Text = (stake1).ToString("0.00");
             textBoxStake2.Text = (stake2).ToString("0.00");
+            // Mono keeps Modified when Text is set, so the written stakes count as not edited.
+            textBoxStake1.Modified = textBoxStake2.Modified = textBoxStakeX.Modified = false;
 
             // Outcome 1 stands for every outcome because all of them return the same by
             // construction. In the 3-way example the balance is 5 and the percentage 5.00.

@@ -131,6 +131,12 @@ namespace DroppingOddsMonitor
             }
             else
             {
+                // A stake box the user edited since the last calculation is the base: the stakes
+                // that calculation wrote in the other boxes are cleared.
+                if (textBoxStake1.Modified || textBoxStake2.Modified || textBoxStakeX.Modified)
+                    foreach (TextBox stakeBox in new[] { textBoxStake1, textBoxStake2, textBoxStakeX })
+                        if (!stakeBox.Modified)
+                            stakeBox.Text = "";
                 // Only the first side with a positive stake (1, then 2, then X) is parsed. The
                 // others stay 0 from the reset and are derived below.
                 if (!tryToParseDoubleValue(textBoxStake1, ref stake1, false))
@@ -209,6 +215,8 @@ namespace DroppingOddsMonitor
             
             textBoxStake1.Text = stake1.ToString("0.00");
             textBoxStake2.Text = stake2.ToString("0.00");
+            // Mono keeps Modified when Text is set, so the written stakes count as not edited.
+            textBoxStake1.Modified = textBoxStake2.Modified = textBoxStakeX.Modified = false;
             // Every outcome pays stake1*odd1, so this is the result whichever side wins. With the
             // 2-way example, 307.32 - 300 = 7.32, which is 2.44%.
             balance = (stake1*odd1) - stakeOverall;

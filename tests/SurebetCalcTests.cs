@@ -71,6 +71,13 @@ namespace DroppingOddsMonitor.Tests
             Assert.Equal("100.00", Get<TextBox>("textBoxStake2").Text);
             Assert.Equal("Not a surebet! (Arb -14.29% )", Get<Label>("labelSurebetInfo").Text);
             Assert.Equal("Money loss is -50.00", Get<Label>("labelScore").Text);
+
+            // The stake the user then edits is the base, not the stake 1 written above.
+            Get<TextBox>("textBoxStake2").Text = "150";
+            Get<TextBox>("textBoxStake2").Modified = true;
+            Get<Button>("button1Calculate").PerformClick();
+            Assert.Equal("225.00", Get<TextBox>("textBoxStake1").Text);
+            Assert.Equal("150.00", Get<TextBox>("textBoxStakeX").Text);
         }
 
         [Fact]
