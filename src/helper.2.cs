@@ -9,7 +9,7 @@ namespace DroppingOddsMonitor
         {
             try
             {
-                return (Double.Parse(stringValue.Replace(".", System.Globalization.NumberFormatInfo.CurrentInfo.NumberDecimalSeparator).Replace(".", System.Globalization.NumberFormatInfo.CurrentInfo.NumberDecimalSeparator)));
+                return (Double.Parse(stringValue.Replace(".", System.Globalization.NumberFormatInfo.CurrentInfo.NumberDecimalSeparator).Replace(",", System.Globalization.NumberFormatInfo.CurrentInfo.NumberDecimalSeparator)));
 
             }
             catch (Exception ex)

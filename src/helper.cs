@@ -17,7 +17,7 @@ namespace DroppingOddsMonitor
             try
             {
                 String tmp = stringValue.Replace(".", System.Globalization.NumberFormatInfo.CurrentInfo.NumberDecimalSeparator);
-                tmp = tmp.Replace(".", System.Globalization.NumberFormatInfo.CurrentInfo.NumberDecimalSeparator);
+                tmp = tmp.Replace(",", System.Globalization.NumberFormatInfo.CurrentInfo.NumberDecimalSeparator);
 
                 return double.Parse(tmp);
             }

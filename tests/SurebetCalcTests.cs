@@ -40,6 +40,10 @@ namespace DroppingOddsMonitor.Tests
             Assert.Equal("Surebet with 2.44% profit", Get<Label>("labelSurebetInfo").Text);
             Assert.Equal("Sure income is  7.32", Get<Label>("labelScore").Text);
             Assert.Equal(300, Settings.Default.OverallStake);
+
+            // A comma as the decimal mark reads the same.
+            Calculate("2,10", "", "2.00");
+            Assert.Equal("146.34", Get<TextBox>("textBoxStake1").Text);
         }
 
         [Fact]
