@@ -14,7 +14,7 @@ namespace DroppingOddsMonitor
         //declarations
 
         public static String settingsFilePath = Path.Combine(Consts.AppData, "settings.xml");
-        public static UserSettings userSettgs;
+        public static UserSettings userSettgs = new UserSettings();
 
         public static void SaveSettingsToXML()
         {

@@ -11,7 +11,7 @@ namespace DroppingOddsMonitor
     public static class GlobalData
     {
         public static string settingsFilePath = Consts.AppData + "settings.xml";
-        public static UserSettings userSettgs;
+        public static UserSettings userSettgs = new UserSettings();
 
         public static void SaveSettingsToXML()
         {
