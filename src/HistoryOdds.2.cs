@@ -37,7 +37,7 @@ namespace DroppingOddsMonitor
         private bool isSameDayForAllEntries()
         {
             int day = dropIemHistoryList[0].timeStamp.ToLocalTime().Day;
-            for (int i = 0; i < dropIemHistoryList.Count - 1; i++)
+            for (int i = 0; i < dropIemHistoryList.Count; i++)
             {
                 if (dropIemHistoryList[i].timeStamp.ToLocalTime().Day != day)
                     return false;
