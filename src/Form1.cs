@@ -164,11 +164,12 @@ namespace DroppingOddsMonitor
             PlaySound(Settings.Default.PlaySound1, dropItemDataBase.isCondMetToPlayAlert(Settings.Default.MINIMUM_DROPP_PERCENT), "alert1.wav");
             PlaySound(Settings.Default.PlayExtraSound2, dropItemDataBase.isCondMetToPlayAlert(Settings.Default.MINIMUM_DROP_ALERT2), "alert2.wav");
             PlaySound(Settings.Default.PlayExtraSound3, dropItemDataBase.isCondMetToPlayAlert(Settings.Default.MINIMUM_DROP_ALERT3), "alert3.wav");
-            PlaySound(Settings.Default.PlayContraSound, dropItemDataBase.isNeedToContraBet(), "contra.wav");
+            bool contraBet = dropItemDataBase.isNeedToContraBet();
+            PlaySound(Settings.Default.PlayContraSound, contraBet, "contra.wav");
             string baloon = dropItemDataBase.getBaloonString();
             if (baloon.Length > 0)
                 ShowBalloon("Dropping odds", baloon, ToolTipIcon.Info);
-            if (Settings.Default.BALOON4CONTRA && dropItemDataBase.isNeedToContraBet())
+            if (Settings.Default.BALOON4CONTRA && contraBet)
                 ShowBalloon("Contra bet", "A pinned drop has fallen below " + Settings.Default.CONTRA_PERCENT + "%", ToolTipIcon.Warning);
         }
 
