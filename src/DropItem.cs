@@ -315,7 +315,7 @@ namespace DroppingOddsMonitor
         /// '&gt;' becomes an arrow only for display; record lines keep the raw '&gt;'.
         /// </summary>
         public string Odds1ChangeToDisplay { get { 
-            string odds1ChangeToDisplay = Odds1Change.Replace('>', '→');
+            string odds1ChangeToDisplay = Odds1Change.Replace('>', Consts.arrowRight);
             return odds1ChangeToDisplay; 
             } }
         /// <summary>
@@ -324,11 +324,11 @@ namespace DroppingOddsMonitor
         public char Trend {
             get { if (trend.Contains('+'))
                            
-                return '⇧';
+                return Consts.trendUp;
             else if (trend.Contains('-'))
-                return '⇩';
+                return Consts.trendDown;
             else if (trend.Contains('*'))
-                return '*';
+                return Consts.trendBack;
             else
                 return ' ';
             } }
@@ -339,7 +339,7 @@ namespace DroppingOddsMonitor
         public string OddsXChangeToDisplay { get {
             if (is3Way)
             {
-                string oddsXChangeToDisplay = OddsXChange.Replace('>', '→');
+                string oddsXChangeToDisplay = OddsXChange.Replace('>', Consts.arrowRight);
                 return oddsXChangeToDisplay;
             }
             else
@@ -347,7 +347,7 @@ namespace DroppingOddsMonitor
 
         } }
         public string Odds2ChangeToDisplay { get {
-                string odds2ChangeToDisplay = Odds2Change.Replace('>', '→');
+                string odds2ChangeToDisplay = Odds2Change.Replace('>', Consts.arrowRight);
                 return odds2ChangeToDisplay;
         } }
 

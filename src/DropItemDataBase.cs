@@ -38,10 +38,10 @@ namespace DroppingOddsMonitor
             for (int i = 0; i < displayedBindingList.Count; i++)
             {
                 // trend is checked for null first because Trend calls Contains on it.
-                if (displayedBindingList[i].trend != null && displayedBindingList[i].Trend.Equals('⇩'))
+                if (displayedBindingList[i].trend != null && displayedBindingList[i].Trend.Equals(Consts.trendDown))
                     continue;
                 if (((displayedBindingList[i].lifeMinutes==0
-                    || (displayedBindingList[i].trend != null && displayedBindingList[i].Trend.Equals('⇧')))
+                    || (displayedBindingList[i].trend != null && displayedBindingList[i].Trend.Equals(Consts.trendUp)))
                     && displayedBindingList[i].percent >= limit) && !displayedBindingList[i].constantDisplay)
                         return true;
             }
@@ -102,7 +102,7 @@ namespace DroppingOddsMonitor
         {
             for (int i = 0; i < displayedBindingList.Count; i++)
             {
-                if (displayedBindingList[i].ConstantDisplay && displayedBindingList[i].trend != null && displayedBindingList[i].Trend.Equals('⇩') && displayedBindingList[i].percent < Properties.Settings.Default.CONTRA_PERCENT)
+                if (displayedBindingList[i].ConstantDisplay && displayedBindingList[i].trend != null && displayedBindingList[i].Trend.Equals(Consts.trendDown) && displayedBindingList[i].percent < Properties.Settings.Default.CONTRA_PERCENT)
                     return true;
 
             }

@@ -28,7 +28,7 @@ namespace DroppingOddsMonitor
             textBoxStakeOverall.Text = Settings.Default.OverallStake.ToString();
             
             //For String oddDrop.. I take only second value after '->'
-            string[] full = oddDrop.Split(new string[] { "→" }, StringSplitOptions.None);
+            string[] full = oddDrop.Split(new string[] { Consts.arrowRight.ToString() }, StringSplitOptions.None);
             try
             {
                 // With no '→' in the string this index throws. The catch only logs it, and the odd
