@@ -49,18 +49,18 @@ namespace DroppingOddsMonitor
             string exceptionMessage = "";
             if(e !=null)
                 if (e.Message != null)
-                    exceptionMessage = e.Message.ToString();
-            string exceptionStackTrace = "";
+                    exceptionMessage = e.Message;
+            string innerException = "";
             if (e != null)
                 if (e.InnerException != null)
-                    exceptionStackTrace = ", " + e.InnerException.ToString();
+                    innerException = ", " + e.InnerException.ToString();
 
-            string myStackTrace = "";
+            string stackTrace = "";
             if (e != null)
                 if (e.StackTrace != null)
-                    myStackTrace = ", " + e.StackTrace.ToString();
+                    stackTrace = ", " + e.StackTrace;
 
-            string wholeMessage = DateTime.UtcNow.ToLongTimeString() + " : " + (message != null ? message : "") + "\n" + exceptionMessage + exceptionStackTrace + myStackTrace;
+            string wholeMessage = DateTime.UtcNow.ToLongTimeString() + " : " + (message != null ? message : "") + "\n" + exceptionMessage + innerException + stackTrace;
             FileStream fs = new FileStream(Consts.AppData +"\\logs\\logs" + DateTime.Now.ToString("yyyyMMdd") + ".txt", FileMode.Append);
             StreamWriter sw = new StreamWriter(fs);
             sw.WriteLine(DateTime.Now.ToLongTimeString() + " : " + wholeMessage);
