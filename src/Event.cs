@@ -40,9 +40,9 @@ namespace DroppingOddsMonitor
         /// </summary>
         public void switchParticipatns()
         {
-            string swith=participants[0].participant_name;
+            string participantName0=participants[0].participant_name;
             participants[0].participant_name = participants[1].participant_name;
-            participants[1].participant_name = swith;
+            participants[1].participant_name = participantName0;
         }
 
         /// <summary>

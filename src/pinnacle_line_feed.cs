@@ -41,8 +41,8 @@ namespace DroppingOddsMonitor
                 {
                     using (TextReader reader = new StreamReader(filepath1,Encoding.UTF8))
                     {
-                        System.Xml.Serialization.XmlSerializer xmlSerializerx = new System.Xml.Serialization.XmlSerializer(typeof(pinnacle_line_feed));
-                        pLinefeed = ((pinnacle_line_feed)(xmlSerializerx.Deserialize(reader)));
+                        System.Xml.Serialization.XmlSerializer xmlSerializer = new System.Xml.Serialization.XmlSerializer(typeof(pinnacle_line_feed));
+                        pLinefeed = ((pinnacle_line_feed)(xmlSerializer.Deserialize(reader)));
                         this.PinnacleFeedTime = pLinefeed.PinnacleFeedTime;
                         this.lastContest = pLinefeed.lastContest;
                         this.lastGame = pLinefeed.lastGame;
