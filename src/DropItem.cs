@@ -110,8 +110,7 @@ namespace DroppingOddsMonitor
         public string GetMatchSummaryForRecods
         {
             get {
-                string time = EventDateForRecords;
-                 return EventDateForRecords + ";" +percent.ToString("0.00") + ";" + this.trend + ";" + time + ";" + SportAndLigue + ";" + Teams + ";" +
+                 return EventDateForRecords + ";" +percent.ToString("0.00") + ";" + this.trend + ";" + EventDateForRecords + ";" + SportAndLigue + ";" + Teams + ";" +
                                 EventAndPeriodDescription + ";" + OddsDescriptionForRecords;
             }
         }
@@ -131,8 +130,7 @@ namespace DroppingOddsMonitor
         {
             get
             {
-                string sportAndLigue = sporttype + " " + league + "    ";
-                return sportAndLigue;
+                return sporttype + " " + league + "    ";
             }
         }
 
@@ -283,25 +281,17 @@ namespace DroppingOddsMonitor
             {
                 if (trend == null)
                     trend = "";
-                try
-                { 
-                    // A zero-age item with a rising or falling trend already existed, so it is not
-                    // labelled new.
-                    if(lifeMinutes==0 && !(trend.Contains("+") || trend.Contains("-")))
-                       return "New ! ";
+                // A zero-age item with a rising or falling trend already existed, so it is not
+                // labelled new.
+                if(lifeMinutes==0 && !(trend.Contains("+") || trend.Contains("-")))
+                   return "New ! ";
 
-                    if (lifeMinutes > 99)
-                    {
-                        return string.Format("{0}h{1}m",(int)(lifeMinutes/60),lifeMinutes % 60);
-                    }
-                    else
-                       return lifeMinutes.ToString() + " min" ; 
-                }
-                catch (Exception)
+                if (lifeMinutes > 99)
                 {
-                    throw;
+                    return string.Format("{0}h{1}m",lifeMinutes/60,lifeMinutes % 60);
                 }
-                
+                else
+                   return lifeMinutes.ToString() + " min" ; 
             } }
         public string Percent
         {
@@ -315,8 +305,7 @@ namespace DroppingOddsMonitor
         /// '&gt;' becomes an arrow only for display; record lines keep the raw '&gt;'.
         /// </summary>
         public string Odds1ChangeToDisplay { get { 
-            string odds1ChangeToDisplay = Odds1Change.Replace('>', Consts.arrowRight);
-            return odds1ChangeToDisplay; 
+            return Odds1Change.Replace('>', Consts.arrowRight);
             } }
         /// <summary>
         /// Checks '+' before '-' before '*', so a trend holding both '+' and '-' shows as rising.
@@ -339,16 +328,14 @@ namespace DroppingOddsMonitor
         public string OddsXChangeToDisplay { get {
             if (is3Way)
             {
-                string oddsXChangeToDisplay = OddsXChange.Replace('>', Consts.arrowRight);
-                return oddsXChangeToDisplay;
+                return OddsXChange.Replace('>', Consts.arrowRight);
             }
             else
                 return " ";
 
         } }
         public string Odds2ChangeToDisplay { get {
-                string odds2ChangeToDisplay = Odds2Change.Replace('>', Consts.arrowRight);
-                return odds2ChangeToDisplay;
+                return Odds2Change.Replace('>', Consts.arrowRight);
         } }
 
         /// <summary>
