@@ -37,7 +37,6 @@ namespace DroppingOddsMonitor
             userSettgs.prop_Market_Esport = Settings.Default.Market_Esports;
             userSettgs.prop_Market_Fights = Settings.Default.Market_Fights;
             userSettgs.prop_Market_UnderOver = Settings.Default.Market_UnderOver;
-            userSettgs.prop_Market_NormalGames = Settings.Default.Market_NormalGames;
             userSettgs.prop_MinimizeToTrayOnly = Settings.Default.MinimizeToTrayOnly;
             userSettgs.prop_MINIMUM_DROP_ALERT2 = Settings.Default.MINIMUM_DROP_ALERT2;
             userSettgs.prop_MINIMUM_DROP_ALERT3 = Settings.Default.MINIMUM_DROP_ALERT3;

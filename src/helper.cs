@@ -24,7 +24,7 @@ namespace DroppingOddsMonitor
             catch (Exception Exc)
             {
                 LogTool.logAnAction("convertStringToDouble: " + stringValue + " " + Exc.Message);
-                return null; ;
+                return null;
             }
         }
         internal static void SaveSettingsAndGlobalData()

@@ -75,14 +75,13 @@ namespace DroppingOddsMonitor
         /// </summary>
         public bool SetSpreadList()
         {
-            bool result = true;
             if (this.spread != null)
             {
                 if (spreadList.Any(addedSpread => addedSpread.spread_home.Equals(spread.spread_home)))
                     return false;
                 spreadList.Add(spread);
             }
-            return result;
+            return true;
         }
 
         
